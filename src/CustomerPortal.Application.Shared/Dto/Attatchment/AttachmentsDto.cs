@@ -1,0 +1,6 @@
+namespace CustomerPortal.Application.Shared.Dto.Attatchment
+{
+    public class AttachmentsDto
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CustomerPortal.Application.Shared.Dto.Company
+{
+    public class CompanyDto
+    {
+    }
+}

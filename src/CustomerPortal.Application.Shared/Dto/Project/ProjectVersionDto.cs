@@ -1,0 +1,6 @@
+namespace CustomerPortal.Application.Shared.Dto.Project
+{
+    public class ProjectVersionDto
+    {
+    }
+}

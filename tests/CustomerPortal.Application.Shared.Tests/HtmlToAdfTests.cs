@@ -1,0 +1,40 @@
+using CustomerPortal.Application.Shared.Extensions;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace CustomerPortal.Application.Shared.Tests
+{
+    public class HtmlToAdfTests
+    {
+        public HtmlToAdfTests()
+        {
+            HtmlToAdf.FrontEndUrl = "https://portal.example/";
+            HtmlToAdf.BackendUrl = "https://issue-tracker.example/";
+        }
+
+        private static string Convert(string html) =>
+            new JArray(HtmlToAdf.ConvertHtmlToAdf(html)).ToString(Formatting.None);
+
+        [Fact]
+        public void ConvertsParagraphsListsHeadingsAndCode()
+        {
+            var html = "<p>Go <strong>now</strong> to <a href=\"https://portal.example/Kanban?selectedIssue=CP-3\">CP-3</a><br>" +
+                       "<span style=\"color: rgb(255, 0, 16)\">red</span></p><ol><li>a</li><li>b</li></ol>" +
+                       "<h2>Title</h2><pre class=\"language-csharp\">var x;</pre>";
+
+            var expected = JArray.Parse("""
+                [{"type":"paragraph","content":[{"type":"text","text":"Go "},{"type":"text","text":"now","marks":[{"type":"strong"}]},
+                  {"type":"text","text":" to "},
+                  {"type":"text","text":"CP-3","marks":[{"type":"link","attrs":{"href":"https://issue-tracker.example/browse/CP-3","title":""}}]},
+                  {"type":"hardBreak"},{"type":"text","text":"red","marks":[{"type":"textColor","attrs":{"color":"#FF0010"}}]}]},
+                 {"type":"orderedList","attrs":{"order":1},"content":[
+                  {"type":"listItem","content":[{"type":"paragraph","content":[{"type":"text","text":"a"}]}]},
+                  {"type":"listItem","content":[{"type":"paragraph","content":[{"type":"text","text":"b"}]}]}]},
+                 {"type":"heading","attrs":{"level":2},"content":[{"type":"text","text":"Title"}]},
+                 {"type":"codeBlock","attrs":{"language":"csharp"},"content":[{"type":"text","text":"var x;"}]}]
+                """);
+
+            Assert.Equal(expected.ToString(Formatting.None), Convert(html));
+        }
+    }
+}
