@@ -32,6 +32,20 @@ namespace CustomerPortal.Application.Shared.Tests
         }
 
         [Fact]
+        public void PutsRowsOfATableWithoutHeaderInTheBody()
+        {
+            var adf = JArray.Parse("""
+                [{"type":"table","content":[
+                  {"type":"tableRow","content":[{"type":"tableCell","content":[{"type":"paragraph","content":[{"type":"text","text":"c1"}]}]}]},
+                  {"type":"tableRow","content":[{"type":"tableCell","content":[{"type":"paragraph","content":[{"type":"text","text":"c2"}]}]}]}]}]
+                """);
+
+            Assert.Equal(
+                "<table class=\"JiraTable\"><thead><tr></tr></thead><tbody><tr><td>c1</td></tr><tr><td>c2</td></tr></tbody></table>",
+                AdfToHtml.ConvertAdfToHtml(adf));
+        }
+
+        [Fact]
         public void RewritesJiraBrowseLinksAndDropsOtherSchemes()
         {
             var adf = JArray.Parse("""

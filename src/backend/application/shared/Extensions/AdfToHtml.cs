@@ -214,7 +214,7 @@ public static class AdfToHtml
                 
                 if (rowContent is not null)
                 {
-                    if (headerHtml.Count == 0)
+                    if (headerHtml.Count == 0 && rowContent.Any(cell => cell["type"]?.ToString() == "tableHeader"))
                     {
                         foreach (var header in rowContent)
                         {
