@@ -36,5 +36,15 @@ namespace CustomerPortal.Application.Shared.Tests
 
             Assert.Equal(expected.ToString(Formatting.None), Convert(html));
         }
+
+        [Fact]
+        public void DecodesEntitiesInTextAndLinks()
+        {
+            Assert.Equal("""[{"type":"paragraph","content":[{"type":"text","text":"Tom & Jerry <3"}]}]""",
+                Convert("<p>Tom &amp; Jerry &lt;3</p>"));
+            Assert.Equal(
+                """[{"type":"paragraph","content":[{"type":"text","text":"q","marks":[{"type":"link","attrs":{"href":"https://ex.com/?a=1&b=2","title":"A & B"}}]}]}]""",
+                Convert("<p><a href=\"https://ex.com/?a=1&amp;b=2\" title=\"A &amp; B\">q</a></p>"));
+        }
     }
 }

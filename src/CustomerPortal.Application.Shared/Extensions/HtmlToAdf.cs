@@ -26,6 +26,10 @@ namespace CustomerPortal.Application.Shared.Extensions
         {
             var doc = new HtmlDocument();
             doc.LoadHtml(htmlString);
+            foreach (var textNode in doc.DocumentNode.Descendants().OfType<HtmlTextNode>())
+            {
+                textNode.Text = HtmlEntity.DeEntitize(textNode.Text);
+            }
             List<JObject> returner = new List<JObject>();
 
             foreach (var node in doc.DocumentNode.ChildNodes)
@@ -84,8 +88,8 @@ namespace CustomerPortal.Application.Shared.Extensions
 
                         if (childNode.Name.Equals("a", StringComparison.OrdinalIgnoreCase))
                         {
-                            string url = childNode.GetAttributeValue("href", "").ToString();
-                            string title = childNode.GetAttributeValue("title", "").ToString();
+                            string url = HtmlEntity.DeEntitize(childNode.GetAttributeValue("href", ""));
+                            string title = HtmlEntity.DeEntitize(childNode.GetAttributeValue("title", ""));
 
                             if (url?.Contains(FrontEndUrl + "Kanban?selectedIssue") == true)
                             {
