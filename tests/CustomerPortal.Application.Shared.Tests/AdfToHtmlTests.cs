@@ -20,15 +20,19 @@ namespace CustomerPortal.Application.Shared.Tests
                   {"type":"listItem","content":[{"type":"paragraph","content":[{"type":"text","text":"one"}]}]},
                   {"type":"listItem","content":[{"type":"paragraph","content":[{"type":"text","text":"two"}]}]}]},
                  {"type":"table","content":[
-                  {"type":"tableRow","content":[{"type":"tableHeader","content":[{"type":"paragraph","content":[{"type":"text","text":"H"}]}]}]},
-                  {"type":"tableRow","content":[{"type":"tableCell","content":[{"type":"paragraph","content":[{"type":"text","text":"v"}]}]}]}]}]
+                  {"type":"tableRow","content":[{"type":"tableHeader","content":[{"type":"paragraph","content":[{"type":"text","text":"H"},{"type":"text","text":"2"}]}]},
+                   {"type":"tableHeader","content":[{"type":"paragraph","content":[{"type":"text","text":"I"}]}]}]},
+                  {"type":"tableRow","content":[{"type":"tableCell","content":[{"type":"paragraph","content":[]}]},
+                   {"type":"tableCell","content":[{"type":"paragraph","content":[{"type":"text","text":"v"},{"type":"text","text":"w"}]}]}]}]}]
                 """);
 
             Assert.Equal(
                 "<p><strong>Hi </strong>a&lt;b<br/><span style=\"color: #ff0000\">red</span></p>" +
                 "<ul class=\"jiraList jiraList--unordered\"><li><p>one</p></li><li><p>two</p></li></ul>" +
-                "<table class=\"JiraTable\"><thead><tr><th>H</th></tr></thead><tbody><tr><td>v</td></tr></tbody></table>",
+                "<table class=\"JiraTable\"><thead><tr><th>H2</th><th>I</th></tr></thead><tbody><tr><td></td><td>vw</td></tr></tbody></table>",
                 AdfToHtml.ConvertAdfToHtml(adf));
+            Assert.Contains("src=\"https://portal.example/images/svg/",
+                AdfToHtml.ConvertAdfToHtml(JArray.Parse("""[{"type":"mediaSingle","content":[{"type":"media"}]}]""")));
         }
 
         [Fact]
@@ -37,11 +41,12 @@ namespace CustomerPortal.Application.Shared.Tests
             var adf = JArray.Parse("""
                 [{"type":"table","content":[
                   {"type":"tableRow","content":[{"type":"tableCell","content":[{"type":"paragraph","content":[{"type":"text","text":"c1"}]}]}]},
-                  {"type":"tableRow","content":[{"type":"tableCell","content":[{"type":"paragraph","content":[{"type":"text","text":"c2"}]}]}]}]}]
+                  {"type":"tableRow","content":[{"type":"tableHeader","content":[{"type":"paragraph","content":[{"type":"text","text":"h2"}]}]},
+                   {"type":"tableCell","content":[{"type":"paragraph","content":[{"type":"text","text":"c2"}]}]}]}]}]
                 """);
 
             Assert.Equal(
-                "<table class=\"JiraTable\"><thead><tr></tr></thead><tbody><tr><td>c1</td></tr><tr><td>c2</td></tr></tbody></table>",
+                "<table class=\"JiraTable\"><thead><tr></tr></thead><tbody><tr><td>c1</td></tr><tr><th>h2</th><td>c2</td></tr></tbody></table>",
                 AdfToHtml.ConvertAdfToHtml(adf));
         }
 

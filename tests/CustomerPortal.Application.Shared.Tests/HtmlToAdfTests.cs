@@ -20,7 +20,7 @@ namespace CustomerPortal.Application.Shared.Tests
         {
             var html = "<p>Go <strong>now</strong> to <a href=\"https://portal.example/Kanban?selectedIssue=CP-3\">CP-3</a><br>" +
                        "<span style=\"color: rgb(255, 0, 16)\">red</span></p><ol><li>a</li><li>b</li></ol>" +
-                       "<h2>Title</h2><pre class=\"language-csharp\">var x;</pre>";
+                       "<h2>Ti<em>tle</em></h2><pre class=\"language-csharp\">var x;</pre>";
 
             var expected = JArray.Parse("""
                 [{"type":"paragraph","content":[{"type":"text","text":"Go "},{"type":"text","text":"now","marks":[{"type":"strong"}]},
@@ -35,6 +35,18 @@ namespace CustomerPortal.Application.Shared.Tests
                 """);
 
             Assert.Equal(expected.ToString(Formatting.None), Convert(html));
+        }
+
+        [Fact]
+        public void ReadsSpanStylesByPropertyAndPreWithoutAttributes()
+        {
+            Assert.Equal(
+                """[{"type":"paragraph","content":[{"type":"text","text":"u","marks":[{"type":"underline"},{"type":"textColor","attrs":{"color":"#010203"}}]},""" +
+                """{"type":"text","text":"b","marks":[{"type":"textColor","attrs":{"color":"#0A0B0C"}}]},{"type":"text","text":"n"},{"type":"text","text":"g"}]},""" +
+                """{"type":"codeBlock","attrs":{"language":""},"content":[{"type":"text","text":"x"}]}]""",
+                Convert("<p><span style=\"text-decoration: underline; color: rgb(1, 2, 3)\">u</span>" +
+                        "<span style=\"color: rgb(10, 11, 12); font-weight: bold\">b</span><span style=\"color: red\">n</span>" +
+                        "<span style=\"background-color: rgb(1, 2, 3)\">g</span></p><pre>x</pre>"));
         }
 
         [Fact]

@@ -194,45 +194,46 @@ namespace CustomerPortal.Application.Shared.Extensions
                             {
                                 if (attr.Name.Equals("style", StringComparison.OrdinalIgnoreCase))
                                 {
+                                    JArray marks = new JArray();
+
                                     if (attr.Value.Contains("underline"))
                                     {
-                                        contentList.Add(new JObject
+                                        marks.Add(new JObject
                                         {
-                                            ["type"] = "text",
-                                            ["text"] = childNode.InnerText,
-                                            ["marks"] = new JArray
-                                            {
-                                                new JObject
-                                                {
-                                                    ["type"] = "underline"
-                                                }
-                                            }
+                                            ["type"] = "underline"
                                         });
                                     }
 
-                                    if (attr.Value.Contains("color"))
+                                    string? raw = attr.Value.Split(";").Select(declaration => declaration.Split(":"))
+                                        .Where(pair => pair.Length == 2 && pair[0].Trim().Equals("color", StringComparison.OrdinalIgnoreCase))
+                                        .Select(pair => pair[1].Trim()).FirstOrDefault();
+
+                                    if (raw != null && (raw.StartsWith("#") || raw.StartsWith("rgb(")))
                                     {
-                                        string raw = attr.Value.Split(":").Last().Trim().Replace(";", "");
                                         raw = RgbaToHex(raw);                                        
 
-                                        contentList.Add(new JObject
+                                        marks.Add(new JObject
                                         {
-                                            ["type"] = "text",
-                                            ["text"] = childNode.InnerText,
-                                            ["marks"] = new JArray
+                                            ["type"] = "textColor",
+                                            ["attrs"] = new JObject
                                             {
-                                                new JObject
-                                                {
-                                                    ["type"] = "textColor",
-                                                    ["attrs"] = new JObject
-                                                    {
-                                                        ["color"] = raw
-                                                    }
-                                                }
+                                                ["color"] = raw
                                             }
                                         });
                                     }
 
+                                    JObject textNode = new JObject
+                                    {
+                                        ["type"] = "text",
+                                        ["text"] = childNode.InnerText
+                                    };
+
+                                    if (marks.Count > 0)
+                                    {
+                                        textNode["marks"] = marks;
+                                    }
+
+                                    contentList.Add(textNode);
                                 }
                             }
                         }
@@ -357,7 +358,7 @@ namespace CustomerPortal.Application.Shared.Extensions
                         new JObject
                         {
                             ["type"] = "text",
-                            ["text"] = node.InnerHtml.Trim()
+                            ["text"] = node.InnerText.Trim()
                         }
                     }
 
@@ -365,7 +366,7 @@ namespace CustomerPortal.Application.Shared.Extensions
             }
             else if (node.Name.StartsWith("pre", StringComparison.OrdinalIgnoreCase))
             {
-                string lang = node.Attributes.First().Value.Split("-").Last();
+                string lang = node.Attributes.FirstOrDefault()?.Value.Split("-").Last() ?? "";
 
                 return new JObject
                 {                    

@@ -214,7 +214,7 @@ public static class AdfToHtml
                 
                 if (rowContent is not null)
                 {
-                    if (headerHtml.Count == 0 && rowContent.Any(cell => cell["type"]?.ToString() == "tableHeader"))
+                    if (headerHtml.Count == 0 && rowContent.All(cell => cell["type"]?.ToString() == "tableHeader"))
                     {
                         foreach (var header in rowContent)
                         {
@@ -298,14 +298,14 @@ public static class AdfToHtml
                         
                         if (textHtml is not null)
                         {
-                            cellsHtmlParts.Add($"<th>{WebUtility.HtmlEncode(textHtml)}</th>");
+                            cellsHtmlParts.Add(WebUtility.HtmlEncode(textHtml));
                         }
                     }
                 }
             }
         }
         
-        var cellHtml = string.Join("", cellsHtmlParts);
+        var cellHtml = $"<th>{string.Join("", cellsHtmlParts)}</th>";
 
         return cellHtml;
     }
@@ -329,14 +329,14 @@ public static class AdfToHtml
                         
                         if (textHtml is not null)
                         {
-                            cellsHtmlParts.Add($"<td>{WebUtility.HtmlEncode(textHtml)}</td>");
+                            cellsHtmlParts.Add(WebUtility.HtmlEncode(textHtml));
                         }
                     }
                 }
             }
         }
         
-        var cellHtml = string.Join("", cellsHtmlParts);
+        var cellHtml = $"<td>{string.Join("", cellsHtmlParts)}</td>";
 
         return cellHtml;
     }
@@ -366,7 +366,7 @@ public static class AdfToHtml
         foreach (var media in mediaContent)
         {
             htmlParts.Add(new($"<div class=\"content-wrapper mt-2\">" +
-                              $"<div class=\"media\"><img src=\"{FrontEndUrl}" + $"/images/svg/no_preview_1.svg\" width=\"30\" height=\"30\"></div>" +
+                              $"<div class=\"media\"><img src=\"{FrontEndUrl}" + $"images/svg/no_preview_1.svg\" width=\"30\" height=\"30\"></div>" +
                               $"<div class=\"ml-2\">Could not load attached media, see attachments under description</div>" +
                               $"</div>"));
         }
