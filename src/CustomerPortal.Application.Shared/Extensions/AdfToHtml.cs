@@ -58,12 +58,12 @@ public static class AdfToHtml
                         
                         if (url?.Contains("atlassian.net/browse/") is true)
                         {
-                            string? issue = url!.Split("/".ToArray()).Last().Split("|".ToArray()).First();
+                            string? issue = url.Split('/').Last().Split('|').First();
                             url = $"{FrontEndUrl}Kanban?selectedIssue=" + issue;
                         }
                         else if (url?.Contains("?selectedIssue") is true)
                         {
-                            string? issue = url!.Split("=".ToArray()).Last().Split("|".ToArray()).First();
+                            string? issue = url.Split('=').Last().Split('|').First();
                             url = $"{FrontEndUrl}Kanban?selectedIssue=" + issue;
                         }
                         
@@ -106,14 +106,14 @@ public static class AdfToHtml
 
                                         if (href?.Contains("atlassian.net/browse/") is true)
                                         {
-                                            string? issue = href!.Split("/".ToArray()).Last()
-                                                .Split("|".ToArray())
+                                            string? issue = href.Split('/').Last()
+                                                .Split('|')
                                                 .First();
                                             href = $"{FrontEndUrl}Kanban?selectedIssue=" + issue;
                                         }
                                         else if (href?.Contains("?selectedIssue") is true)
                                         {
-                                            string? issue = href!.Split("=".ToArray()).Last().Split("|".ToArray())
+                                            string? issue = href.Split('=').Last().Split('|')
                                                 .First();
                                             href = $"{FrontEndUrl}Kanban?selectedIssue=" + issue;
                                         }
@@ -365,10 +365,10 @@ public static class AdfToHtml
 
         foreach (var media in mediaContent)
         {
-            htmlParts.Add(new($"<div class=\"content-wrapper mt-2\">" +
-                              $"<div class=\"media\"><img src=\"{FrontEndUrl}" + $"images/svg/no_preview_1.svg\" width=\"30\" height=\"30\"></div>" +
-                              $"<div class=\"ml-2\">Could not load attached media, see attachments under description</div>" +
-                              $"</div>"));
+            htmlParts.Add("<div class=\"content-wrapper mt-2\">" +
+                          $"<div class=\"media\"><img src=\"{FrontEndUrl}images/svg/no_preview_1.svg\" width=\"30\" height=\"30\"></div>" +
+                          "<div class=\"ml-2\">Could not load attached media, see attachments under description</div>" +
+                          "</div>");
         }
         
         return string.Join("", htmlParts);
