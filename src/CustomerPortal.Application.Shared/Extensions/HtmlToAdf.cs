@@ -30,18 +30,18 @@ namespace CustomerPortal.Application.Shared.Extensions
             {
                 textNode.Text = HtmlEntity.DeEntitize(textNode.Text);
             }
-            List<JObject> returner = new List<JObject>();
+            List<JObject> adfNodes = new List<JObject>();
 
             foreach (var node in doc.DocumentNode.ChildNodes)
             {
                 JObject adfNode = ConvertNodeToAdf(node);
                 if (adfNode != null)
                 {
-                    returner.Add(adfNode);
+                    adfNodes.Add(adfNode);
                 }
             }
 
-            return returner;
+            return adfNodes;
         }
 
         private static JObject ConvertNodeToAdf(HtmlNode node)
@@ -204,20 +204,20 @@ namespace CustomerPortal.Application.Shared.Extensions
                                         });
                                     }
 
-                                    string? raw = attr.Value.Split(";").Select(declaration => declaration.Split(":"))
+                                    string? color = attr.Value.Split(";").Select(declaration => declaration.Split(":"))
                                         .Where(pair => pair.Length == 2 && pair[0].Trim().Equals("color", StringComparison.OrdinalIgnoreCase))
                                         .Select(pair => pair[1].Trim()).FirstOrDefault();
 
-                                    if (raw != null && (raw.StartsWith("#") || raw.StartsWith("rgb(")))
+                                    if (color != null && (color.StartsWith("#") || color.StartsWith("rgb(")))
                                     {
-                                        raw = RgbaToHex(raw);                                        
+                                        color = RgbaToHex(color);                                        
 
                                         marks.Add(new JObject
                                         {
                                             ["type"] = "textColor",
                                             ["attrs"] = new JObject
                                             {
-                                                ["color"] = raw
+                                                ["color"] = color
                                             }
                                         });
                                     }
