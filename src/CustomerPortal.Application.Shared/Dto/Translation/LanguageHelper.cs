@@ -16,15 +16,15 @@ namespace CustomerPortal.Application.Shared.Dto.Translation
                 {
                     if (prop.Value is not null)
                     {
-                        string nameOne = prop.Key;
-                        foreach (var prop2 in (JObject)prop.Value)
+                        string sectionName = prop.Key;
+                        foreach (var entry in (JObject)prop.Value)
                         {
-                            if (prop2.Value is not null)
+                            if (entry.Value is not null)
                             {
 
-                                string valueKey = prop2.Value.ToString();
-                                string keyName = $"{nameOne}.{prop2.Key}";
-                                retDict.Add(keyName, valueKey);
+                                string value = entry.Value.ToString();
+                                string keyName = $"{sectionName}.{entry.Key}";
+                                retDict.Add(keyName, value);
                             }
                         }
                     }
@@ -46,20 +46,19 @@ namespace CustomerPortal.Application.Shared.Dto.Translation
                 {
                     if (prop.Value is not null)
                     {
-                        string nameOne = prop.Key;
+                        string sectionName = prop.Key;
 
                         JObject subJObject = (JObject)prop.Value;
                         List<KeyValuePair<string, string>> keyValuePairs = new List<KeyValuePair<string, string>>();
-                        foreach (var prop2 in subJObject)
+                        foreach (var entry in subJObject)
                         {
-                            if (prop2.Value is not null)
+                            if (entry.Value is not null)
                             {
-                                string valueKey = prop2.Value.ToString();
-                                KeyValuePair<string, string> keyValuePair = new KeyValuePair<string, string>(prop2.Key, valueKey);
-                                keyValuePairs.Add(keyValuePair);
+                                string value = entry.Value.ToString();
+                                keyValuePairs.Add(new KeyValuePair<string, string>(entry.Key, value));
                             }
                         }
-                        retDict.Add(nameOne, keyValuePairs);
+                        retDict.Add(sectionName, keyValuePairs);
                     }
                 }
             }
