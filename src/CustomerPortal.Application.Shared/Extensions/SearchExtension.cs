@@ -24,9 +24,8 @@ namespace CustomerPortal.Application.Shared.Extensions
                     propertyExpression = Expression.PropertyOrField(propertyExpression, property);
                 }
 
-                var toStringProperty = propertyExpression;
                 var toLowerMethod = typeof(string).GetMethod("ToLower", Type.EmptyTypes);
-                var toLowerCall = Expression.Call(toStringProperty, toLowerMethod);
+                var toLowerCall = Expression.Call(propertyExpression, toLowerMethod);
 
                 var containsMethod = typeof(string).GetMethod("Contains", new[] { typeof(string) });
                 var containsCall = Expression.Call(toLowerCall, containsMethod, Expression.Constant(searchTermLower));
